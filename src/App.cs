@@ -562,6 +562,7 @@ namespace DesignerV2.Wpf
 
         void RunStyleDesigner()
         {
+            RunStyleDesignerInReportDesigner();
         }
 
         void RunWizard()
