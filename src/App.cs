@@ -318,6 +318,10 @@ namespace DesignerV2.Wpf
                     StiDashboardNotSupportedWindow.Run();
                     return false;
                 }
+                finally
+                {
+                    ShutdownMode = ShutdownMode.OnLastWindowClose;
+                }
             }
             #endregion
             ShutdownMode = ShutdownMode.OnLastWindowClose;
@@ -358,8 +362,15 @@ namespace DesignerV2.Wpf
 			};
 			if (loadPasswordForm.ShowDialog() == true)
 			{
-				report = new StiReport();
-				report.LoadEncryptedDocument(arg, loadPasswordForm.Password);
+				try
+				{
+					report = new StiReport();
+					report.LoadEncryptedDocument(arg, loadPasswordForm.Password);
+				}
+				finally
+				{
+					ShutdownMode = ShutdownMode.OnLastWindowClose;
+				}
 			}
 			#endregion
             ShutdownMode = ShutdownMode.OnLastWindowClose;
