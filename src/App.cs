@@ -354,7 +354,7 @@ namespace DesignerV2.Wpf
             if (!arg.EndsWithInvariantIgnoreCase(".mdx")) return false;
 
             ShutdownMode = ShutdownMode.OnExplicitShutdown;
-			#region Load encrypted report
+			#region Load encrypted document
 			StiLoadPasswordWindow loadPasswordForm = new StiLoadPasswordWindow 
 			{ 
 				Topmost = true, 
@@ -597,7 +597,7 @@ namespace DesignerV2.Wpf
         }
         #endregion
 
-        #region Properties
+        #region Main
         [STAThreadAttribute()]
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
